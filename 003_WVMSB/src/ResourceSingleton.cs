@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.CompilerServices;
+using WVMSCommon;
+
+namespace WVMSB
+{
+    /// <summary>
+    /// One lazily created instance per T.
+    /// </summary>
+    public abstract class ResourceSingleton<T> where T : class, new()
+    {
+        private static T instance;
+
+        public static T Instance
+        {
+            get
+            {
+                // Created on first read with no lock. T needs a public parameterless constructor.
+                if ((object)ResourceSingleton<T>.instance == null)
+                    ResourceSingleton<T>.instance = System.Activator.CreateInstance<T>();
+                return ResourceSingleton<T>.instance;
+            }
+        }
+
+        protected ResourceSingleton()
+        {
+        }
+    }
+
+}
