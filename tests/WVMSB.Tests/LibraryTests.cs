@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using WebControlLib;
+using WrpRtspClient;
+using WVMSResourceCommon;
+using Xunit;
+
+namespace WVMSB.Tests
+{
+    public class LibraryTests
+    {
+        #region PingUtil / ThreadHelper
+
+        [Fact]
+        public void PingUtil_LoopOnLoopback_RaisesSuccessfulPing()
+        {
+            var ping = new PingUtil { Delay = 50 };
+            ping.Init("127.0.0.1");
+            var received = new ManualResetEventSlim();
+            PingUtil.PingInfo info = null;
+            ping.PingReceived += (s, e) => { if (e.Success) { info = e; received.Set(); } };
+
+            ping.Start();
+            bool got = received.Wait(5000);
+            ping.Stop();
+
+            Assert.True(got);
+            Assert.True(info.Success);
+            Assert.False(ping.IsResume());
+        }
+
+        [Fact]
+        public void ExtractIPAddressFromUrl_FindsTheAddressOrSaysNone()
+        {
+            Assert.Equal("127.0.0.1", PingUtil.ExtractIPAddressFromUrl("http://127.0.0.1:8080/index.html"));
+            Assert.Equal("No IP address found.", PingUtil.ExtractIPAddressFromUrl("http://camera.local/"));
+        }
+
+        class CountingThread : ThreadHelper
+        {
+            public int Loops;
+            protected override void OnThreadProc()
+            {
+                while (IsResume()) { Loops++; WaitEvent(20); }
+            }
+        }
+
+        [Fact]
+        public void ThreadHelper_StartStop_RaisesStartedAndStopped()
+        {
+            var helper = new CountingThread();
+            var started = new ManualResetEventSlim();
+            var stopped = new ManualResetEventSlim();
+            helper.Started += (s, e) => started.Set();
+            helper.Stopped += (s, e) => stopped.Set();
+
+            helper.Start();
+            Assert.True(started.Wait(2000));
+            Assert.True(helper.IsResume());
+            helper.Stop();
+
+            Assert.True(stopped.IsSet);
+            Assert.False(helper.IsResume());
+        }
+
+        #endregion
+
+        #region EVRETIACameraWebManager
+
+        [Fact]
+        public void GetOptions_KnownAndUnknownIds()
+        {
+            var manager = new EVRETIACameraWebManager();
+            Assert.Equal(new[] { "Disable", "Enable" }, manager.GetOptions("input-flip"));
+            Assert.Equal(11, manager.GetOptions("input-ctrg-sense").Count);
+            Assert.Empty(manager.GetOptions("input-brightness"));
+        }
+
+        [Fact]
+        public void ConnectDisconnect_RaisesConnectionChangedOnlyOnAChange()
+        {
+            var manager = new EVRETIACameraWebManager();
+            var changes = new List<bool>();
+            manager.ConnectionChanged += (s, e) => changes.Add(e);
+
+            // Without a loaded camera page the state stays disconnected, so no change is raised.
+            manager.Connect("http://127.0.0.1/");
+            Thread.Sleep(300);
+            manager.Connect("http://127.0.0.1/");
+            manager.Disconnect();
+
+            Assert.Empty(changes);
+            Assert.False(manager.IsConnected());
+        }
+
+        #endregion
+
+        [Fact]
+        public void LoadWVMSResProvider_FolderWithoutPlugin_GivesNull()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            Assert.Null(WVMSResProviderBase.LoadWVMSResProvider(dir, "WVMSResource_*.dll"));
+            Assert.Null(WVMSResProviderBase.LoadWVMSResProvider(Path.Combine(dir, "missing"), "WVMSResource_*.dll"));
+        }
+
+        #region LibRtspClientWrapper through the native stand-in
+
+        [DllImport("libLibRtspClient.so")]
+        static extern int GetRtspPlayerState(int nHandle, StringBuilder szUrl, int nSize);
+
+        static byte[] Z(string s) => Encoding.ASCII.GetBytes(s + "\0");
+
+        [Fact]
+        public void RtspPlayer_CreatePlayStopDestroy()
+        {
+            LibRtspClientWrapper.InitRtspPlayer();
+            int handle = LibRtspClientWrapper.CreateRtspPlayer(IntPtr.Zero);
+            Assert.True(handle > 0);
+
+            LibRtspClientWrapper.PlayRtspPlayer(handle, Z("rtsp://127.0.0.1/live"), Z("admin"), Z("pw"));
+            var url = new StringBuilder(300);
+            Assert.Equal(1, GetRtspPlayerState(handle, url, url.Capacity));
+            Assert.Equal("rtsp://127.0.0.1/live", url.ToString());
+
+            LibRtspClientWrapper.StopRtspPlayer(handle);
+            Assert.Equal(0, GetRtspPlayerState(handle, url, url.Capacity));
+
+            LibRtspClientWrapper.DestroyRtspPlayer(handle);
+            Assert.Equal(-1, GetRtspPlayerState(handle, url, url.Capacity));
+            LibRtspClientWrapper.ExitRtspPlayer();
+        }
+
+        [Fact]
+        public void OnvifClient_CallbackGetsDeviceInfo_PtzForKnownId()
+        {
+            int calledId = -1;
+            string uri = null;
+            LibRtspClientWrapper.GETDEVINFO_CALLBACK callback = (id, p) =>
+            {
+                calledId = id;
+                var info = Marshal.PtrToStructure<LibRtspClientWrapper.DeviceInfo>(p);
+                uri = Encoding.ASCII.GetString(info.m_strStreamUri).TrimEnd('\0');
+            };
+
+            LibRtspClientWrapper.InitOnvifClient();
+            LibRtspClientWrapper.SetOnvifClient(7, Z("127.0.0.1"), 80, Z("admin"), Z("pw"), Z("rtsp://127.0.0.1/onvif"), callback);
+            Assert.Equal(7, calledId);
+            Assert.Equal("rtsp://127.0.0.1/onvif", uri);
+
+            LibRtspClientWrapper.PTZMove(7, 1, -1);
+            LibRtspClientWrapper.PTZStop(7);
+            Assert.True(LibRtspClientWrapper.SetUser(7, Z("user"), Z("pw2")));
+            Assert.True(LibRtspClientWrapper.RemoveOnvifClient(7));
+            Assert.False(LibRtspClientWrapper.SetUser(7, Z("user"), Z("pw2")));
+            LibRtspClientWrapper.ExitOnvifClient();
+            GC.KeepAlive(callback);
+        }
+
+        #endregion
+    }
+}
