@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using WVMSCommon;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
-using DevExpress.XtraPrinting.Native;
 using WVMSB.Util;
 
 namespace WVMSB

@@ -272,12 +272,12 @@ namespace WVMSB
         }
 
         /// <summary>
-        /// Directory of the entry assembly, cut at the last backslash, with no trailing separator.
+        /// Directory of the entry assembly, with no trailing separator.
         /// </summary>
         public static string GetModulePath() // Get current module path
         {
             string path = System.Reflection.Assembly.GetEntryAssembly().Location;
-            path = path.Substring(0, path.LastIndexOf('\\'));
+            path = Path.GetDirectoryName(path);
             return path;
         }
 

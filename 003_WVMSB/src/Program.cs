@@ -1,5 +1,4 @@
 using DevExpress.LookAndFeel;
-using DevExpress.UserSkins;
 using DevExpress.Utils;
 using DevExpress.XtraSplashScreen;
 using System;

@@ -33,11 +33,11 @@ namespace WVMSB
         {
             m_nHandle = LibRtspClientWrapper.CreateRtspPlayer(panel_Video.Handle);
 
-            // The native player takes byte arrays, so the strings are encoded once here; changing
-            // URL, ID or Password after load has no effect on playback.
-            _szURL = Encoding.UTF8.GetBytes(URL);
-            _szID = Encoding.UTF8.GetBytes(ID);
-            _szPassword = Encoding.UTF8.GetBytes(Password);
+            // The native player takes zero-terminated byte arrays, so the strings are encoded once
+            // here; changing URL, ID or Password after load has no effect on playback.
+            _szURL = Encoding.UTF8.GetBytes(URL + "\0");
+            _szID = Encoding.UTF8.GetBytes(ID + "\0");
+            _szPassword = Encoding.UTF8.GetBytes(Password + "\0");
 
             wifiMonitor.OnConnected += WifiMonitor_OnConnected;
             wifiMonitor.OnDisconnected += WifiMonitor_OnDisconnected;
