@@ -88,7 +88,8 @@ namespace WVMSB
                 set.FPS = mode.FPS;
                 Dirty = true;
             }
-            if (textEdit_VideoDirectory.Text != set.VideoDirectory)
+            // A folder that was never set shows as empty and is not a change.
+            if (textEdit_VideoDirectory.Text != (set.VideoDirectory ?? string.Empty))
             {
                 set.VideoDirectory = textEdit_VideoDirectory.Text;
                 Dirty = true;

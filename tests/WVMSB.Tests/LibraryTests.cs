@@ -111,7 +111,7 @@ namespace WVMSB.Tests
         #region LibRtspClientWrapper through the native stand-in
 
         [DllImport("libLibRtspClient.so")]
-        static extern int GetRtspPlayerState(int nHandle, StringBuilder szUrl, int nSize);
+        internal static extern int GetRtspPlayerState(int nHandle, StringBuilder szUrl, int nSize);
 
         static byte[] Z(string s) => Encoding.ASCII.GetBytes(s + "\0");
 
