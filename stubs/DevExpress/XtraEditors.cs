@@ -80,8 +80,22 @@ namespace DevExpress.XtraEditors
         public LabelAutoSizeMode AutoSizeMode
         {
             get { return _autoSizeMode; }
-            set { _autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
+            set { _autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; FitHeight(); }
         }
+
+        /// <summary>
+        /// In Vertical mode the width stays and the height grows to the text.
+        /// </summary>
+        private void FitHeight()
+        {
+            if (_autoSizeMode == LabelAutoSizeMode.Vertical) Height = GetPreferredSize(new Size(Width, 0)).Height;
+        }
+
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitHeight(); }
+
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitHeight(); }
+
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); if (Height < GetPreferredSize(new Size(Width, 0)).Height) FitHeight(); }
     }
 
     public class TextEdit : TextBox
