@@ -1,6 +1,7 @@
 // Stand-in for Emgu.CV.UI's ImageBox (not served here): a PictureBox that shows an IImage.
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Emgu.CV.UI
@@ -12,10 +13,13 @@ namespace Emgu.CV.UI
         public FunctionalModeOption FunctionalMode { get; set; } = FunctionalModeOption.Everything;
 
         IImage _image;
+        int _assignments;
 
         /// <summary>
         /// May be set from any thread: the image is copied to a bitmap at once, so the caller may
-        /// dispose it, and the bitmap is shown on the UI thread.
+        /// dispose it, and the bitmap is shown on the UI thread. A bitmap queued for the UI thread
+        /// is dropped when Image was set again meanwhile, so a late frame never replaces a later
+        /// image (such as the null that clears a closed pane).
         /// </summary>
         public new IImage Image
         {
@@ -23,21 +27,27 @@ namespace Emgu.CV.UI
             set
             {
                 _image = value;
+                int assignment = Interlocked.Increment(ref _assignments);
                 Bitmap bitmap = value == null ? null : value.ToBitmap();
                 if (InvokeRequired)
                 {
-                    try { BeginInvoke((Action)(() => ShowBitmap(bitmap))); }
+                    try { BeginInvoke((Action)(() => ShowBitmap(bitmap, assignment))); }
                     catch (InvalidOperationException) { if (bitmap != null) bitmap.Dispose(); }
                 }
                 else
                 {
-                    ShowBitmap(bitmap);
+                    ShowBitmap(bitmap, assignment);
                 }
             }
         }
 
-        void ShowBitmap(Bitmap bitmap)
+        void ShowBitmap(Bitmap bitmap, int assignment)
         {
+            if (assignment != _assignments)
+            {
+                if (bitmap != null) bitmap.Dispose();
+                return;
+            }
             System.Drawing.Image old = base.Image;
             base.Image = bitmap;
             if (old != null) old.Dispose();

@@ -179,6 +179,8 @@ namespace WVMSB.Tests
                 Assert.Equal(-1, I.Videos[1].CameraIndex);
             }
             finally { _app.Call("CloseVideo", 0); }
+            // Frames queued before the close have run by now and left the pane blank.
+            Assert.Null(_app.Ui(() => ((PictureBox)box).Image));
             Assert.Equal(-1, I.Videos[0].CameraIndex);
             Assert.False(I.Set.Videos[0].IsCameraOpen);
         }
