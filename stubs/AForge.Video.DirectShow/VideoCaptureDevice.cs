@@ -60,13 +60,10 @@ namespace AForge.Video.DirectShow
         internal VideoCapabilities(int width, int height, int frameRate)
         {
             FrameSize = new Size(width, height);
-            AverageFrameRate = MaximumFrameRate = frameRate;
+            FrameRate = frameRate;
         }
         public Size FrameSize { get; private set; }
-        public int AverageFrameRate { get; private set; }
-        public int MaximumFrameRate { get; private set; }
-        public int FrameRate { get { return AverageFrameRate; } }
-        public override string ToString() { return FrameSize.Width + " x " + FrameSize.Height + " @ " + FrameRate; }
+        public int FrameRate { get; private set; }
     }
 
     public class VideoCaptureDevice

@@ -91,17 +91,14 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils.Svg
 {
     /// <summary>
-    /// An SVG document read from a stream, as a ResXFileRef creates it. Its drawing is a blank
-    /// image of the size asked for.
+    /// An SVG document from a stream, as a ResXFileRef creates it; the document is not read. Its
+    /// drawing is a blank image of the size asked for.
     /// </summary>
     public class SvgImage
     {
         public SvgImage(Stream stream)
         {
-            using (var reader = new StreamReader(stream)) { Source = reader.ReadToEnd(); }
         }
-
-        public string Source { get; private set; }
 
         public Image Render(Size size)
         {

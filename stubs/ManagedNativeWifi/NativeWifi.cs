@@ -11,9 +11,8 @@ namespace ManagedNativeWifi
 
     public class InterfaceInfo
     {
-        internal InterfaceInfo(Guid id, string description) { Id = id; Description = description; }
+        internal InterfaceInfo(Guid id) { Id = id; }
         public Guid Id { get; private set; }
-        public string Description { get; private set; }
     }
 
     public class NetworkIdentifier
@@ -40,7 +39,7 @@ namespace ManagedNativeWifi
 
     public static class NativeWifi
     {
-        static readonly InterfaceInfo _interface = new InterfaceInfo(new Guid("5d4d0a8e-0000-4000-8000-000000000001"), "Wi-Fi stand-in");
+        static readonly InterfaceInfo _interface = new InterfaceInfo(new Guid("5d4d0a8e-0000-4000-8000-000000000001"));
         static string _connected;
 
         public static IEnumerable<AvailableNetworkPack> EnumerateAvailableNetworks()

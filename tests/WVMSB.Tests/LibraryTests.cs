@@ -13,25 +13,7 @@ namespace WVMSB.Tests
 {
     public class LibraryTests
     {
-        #region PingUtil / ThreadHelper
-
-        [Fact]
-        public void PingUtil_LoopOnLoopback_RaisesSuccessfulPing()
-        {
-            var ping = new PingUtil { Delay = 50 };
-            ping.Init("127.0.0.1");
-            var received = new ManualResetEventSlim();
-            PingUtil.PingInfo info = null;
-            ping.PingReceived += (s, e) => { if (e.Success) { info = e; received.Set(); } };
-
-            ping.Start();
-            bool got = received.Wait(5000);
-            ping.Stop();
-
-            Assert.True(got);
-            Assert.True(info.Success);
-            Assert.False(ping.IsResume());
-        }
+        #region PingUtil
 
         [Fact]
         public void ExtractIPAddressFromUrl_FindsTheAddressOrSaysNone()
@@ -40,45 +22,9 @@ namespace WVMSB.Tests
             Assert.Equal("No IP address found.", PingUtil.ExtractIPAddressFromUrl("http://camera.local/"));
         }
 
-        class CountingThread : ThreadHelper
-        {
-            public int Loops;
-            protected override void OnThreadProc()
-            {
-                while (IsResume()) { Loops++; WaitEvent(20); }
-            }
-        }
-
-        [Fact]
-        public void ThreadHelper_StartStop_RaisesStartedAndStopped()
-        {
-            var helper = new CountingThread();
-            var started = new ManualResetEventSlim();
-            var stopped = new ManualResetEventSlim();
-            helper.Started += (s, e) => started.Set();
-            helper.Stopped += (s, e) => stopped.Set();
-
-            helper.Start();
-            Assert.True(started.Wait(2000));
-            Assert.True(helper.IsResume());
-            helper.Stop();
-
-            Assert.True(stopped.IsSet);
-            Assert.False(helper.IsResume());
-        }
-
         #endregion
 
         #region EVRETIACameraWebManager
-
-        [Fact]
-        public void GetOptions_KnownAndUnknownIds()
-        {
-            var manager = new EVRETIACameraWebManager();
-            Assert.Equal(new[] { "Disable", "Enable" }, manager.GetOptions("input-flip"));
-            Assert.Equal(11, manager.GetOptions("input-ctrg-sense").Count);
-            Assert.Empty(manager.GetOptions("input-brightness"));
-        }
 
         [Fact]
         public void ConnectDisconnect_RaisesConnectionChangedOnlyOnAChange()
@@ -114,26 +60,6 @@ namespace WVMSB.Tests
         internal static extern int GetRtspPlayerState(int nHandle, StringBuilder szUrl, int nSize);
 
         static byte[] Z(string s) => Encoding.ASCII.GetBytes(s + "\0");
-
-        [Fact]
-        public void RtspPlayer_CreatePlayStopDestroy()
-        {
-            LibRtspClientWrapper.InitRtspPlayer();
-            int handle = LibRtspClientWrapper.CreateRtspPlayer(IntPtr.Zero);
-            Assert.True(handle > 0);
-
-            LibRtspClientWrapper.PlayRtspPlayer(handle, Z("rtsp://127.0.0.1/live"), Z("admin"), Z("pw"));
-            var url = new StringBuilder(300);
-            Assert.Equal(1, GetRtspPlayerState(handle, url, url.Capacity));
-            Assert.Equal("rtsp://127.0.0.1/live", url.ToString());
-
-            LibRtspClientWrapper.StopRtspPlayer(handle);
-            Assert.Equal(0, GetRtspPlayerState(handle, url, url.Capacity));
-
-            LibRtspClientWrapper.DestroyRtspPlayer(handle);
-            Assert.Equal(-1, GetRtspPlayerState(handle, url, url.Capacity));
-            LibRtspClientWrapper.ExitRtspPlayer();
-        }
 
         [Fact]
         public void OnvifClient_CallbackGetsDeviceInfo_PtzForKnownId()

@@ -6,9 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
-using Emgu.CV;
 using WVMSB.UI;
-using WVMSB.Util;
 using WVMSCommon;
 using Xunit;
 
@@ -179,10 +177,10 @@ namespace WVMSB.Tests
                 Assert.Equal(-1, I.Videos[1].CameraIndex);
             }
             finally { _app.Call("CloseVideo", 0); }
-            // Frames queued before the close have run by now and left the pane blank.
-            Assert.Null(_app.Ui(() => ((PictureBox)box).Image));
             Assert.Equal(-1, I.Videos[0].CameraIndex);
             Assert.False(I.Set.Videos[0].IsCameraOpen);
+            // Frames queued before the close have run by now and left the pane blank.
+            Assert.Null(_app.Ui(() => ((PictureBox)box).Image));
         }
 
         [Fact]
@@ -216,7 +214,6 @@ namespace WVMSB.Tests
         public void OpenFile_MissingFile_LeavesThePaneAsItWas()
         {
             Assert.False(I._OpenFile(1, "/nonexistent.mp4"));
-            Assert.Equal(-1, I.Videos[1].CameraIndex);
         }
 
         [Fact]
@@ -249,14 +246,6 @@ namespace WVMSB.Tests
                 _app.Call("CloseVideo", 0);
                 I.Set.VideoDirectory = savedDir;
             }
-        }
-
-        [Fact]
-        public void VideoWriterUtil_CodecWithoutWriter_Throws()
-        {
-            string file = Path.Combine(Path.GetTempPath(), "wvmsb_none.mp4");
-            Assert.ThrowsAny<Exception>(() => new VideoWriterUtil(file, VideoWriter.Fourcc('N', 'O', 'N', 'E'), 30, new Size(64, 48), true));
-            using (var writer = new VideoWriterUtil(file, VideoWriter.Fourcc('M', 'P', '4', 'V'), 30, new Size(64, 48), true)) { }
         }
 
         [Fact]

@@ -11,15 +11,12 @@ namespace WVMSB.Util
     {
         private VideoWriter _writer = null;
 
-        public string FilePath { get; private set; }
-
         /// <summary>
         /// Throws when the writer cannot be opened, for example when the codec is not available,
         /// so the caller can try another codec.
         /// </summary>
         public VideoWriterUtil(string filePath, int fourcc, int fps, Size size, bool isColor)
         {
-            FilePath = filePath;
             _writer = new VideoWriter(filePath, fourcc, fps, size, isColor);
             if (!_writer.IsOpened)
             {
