@@ -105,15 +105,16 @@ namespace WebControlLib
         {
             if(_pingUtil!=null)
             {
-                _pingUtil.Stop();
+                _pingUtil.Dispose();
                 _pingUtil = null;
             }
             SetConnect(false);
 
+            // Stored before the watcher starts, so the first ping loads this URL.
+            _targetUrl = url;
 
             string ip = PingUtil.ExtractIPAddressFromUrl(url);
-            // ExtractIPAddressFromUrl never returns null or empty, so a watcher always starts.
-            // Without an address, every ping fails and the manager stays disconnected.
+            // Without a numeric address no watcher starts, and the manager stays disconnected.
             if (ip!=null && ip.Length > 0)
             {
                 _pingUtil = new PingUtil();
@@ -121,9 +122,6 @@ namespace WebControlLib
                 _pingUtil.PingReceived += _pingUtil_PingReceived;
                 _pingUtil.Start();
             }
-
-            // Set after Start, so the first ping can run before the target is stored.
-            _targetUrl = url;
         }
 
         void SetConnect(bool isConnect)
@@ -173,7 +171,7 @@ namespace WebControlLib
         {
             if (_pingUtil != null)
             {
-                _pingUtil.Stop();
+                _pingUtil.Dispose();
                 _pingUtil = null;
             }
             WebBrowserUtil.Close();

@@ -81,7 +81,7 @@ namespace WebControlLib
             }
             else
             {
-                return "No IP address found.";
+                return string.Empty;
             }
         }
 
@@ -113,6 +113,7 @@ namespace WebControlLib
             }
             catch 
             { }
+            finally { ping.Dispose(); }
             return false;
         }
 

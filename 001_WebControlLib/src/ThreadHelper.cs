@@ -37,7 +37,7 @@ namespace WebControlLib
             if (m_thread == null)
             {
                 m_bResume = true;
-                this.m_thread = new Thread(this.ThreadProc);
+                this.m_thread = new Thread(this.ThreadProc) { IsBackground = true };
                 this.m_thread.Start();
             }
         }
@@ -110,6 +110,7 @@ namespace WebControlLib
         public void Dispose()
         {
             Stop();
+            m_waitHandle.Close();
         }
     }
 }

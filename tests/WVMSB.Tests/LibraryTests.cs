@@ -19,7 +19,21 @@ namespace WVMSB.Tests
         public void ExtractIPAddressFromUrl_FindsTheAddressOrSaysNone()
         {
             Assert.Equal("127.0.0.1", PingUtil.ExtractIPAddressFromUrl("http://127.0.0.1:8080/index.html"));
-            Assert.Equal("No IP address found.", PingUtil.ExtractIPAddressFromUrl("http://camera.local/"));
+            Assert.Equal("", PingUtil.ExtractIPAddressFromUrl("http://camera.local/"));
+        }
+
+        [Fact]
+        public void PingUtil_PingsOnABackgroundThread()
+        {
+            var ping = new PingUtil();
+            ping.Init("127.0.0.1");
+            ping.Start();
+            try
+            {
+                // A background thread does not keep the program running after its window closes.
+                Assert.True(((Thread)typeof(ThreadHelper).GetField("m_thread", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ping)).IsBackground);
+            }
+            finally { ping.Stop(); }
         }
 
         #endregion
