@@ -181,7 +181,11 @@ namespace WVMSB
                     int width = MainInstance.I.Set.CameraWidth;
                     int height = MainInstance.I.Set.CameraHeight;
                     if(image.Width != width || image.Height != height)
-                        image = image.Resize(width, height, Inter.Nearest);
+                    {
+                        var frame = image;
+                        image = frame.Resize(width, height, Inter.Nearest);
+                        frame.Dispose();
+                    }
                 }
                 
                 
@@ -216,6 +220,8 @@ namespace WVMSB
                     // 스톱워치 재시작
                     _stopwatch.Restart();
                 }
+                // Listeners copy what they keep, so the frame's image is released here.
+                image.Dispose();
             }
             
         }
@@ -224,6 +230,7 @@ namespace WVMSB
         {
             if (videoSource != null && videoSource.IsRunning)
             {
+                videoSource.NewFrame -= VideoSource_NewFrame;
                 videoSource.SignalToStop();
                 // SignalToStop returns without waiting, and clearing the reference means a later
                 // Start cannot restart this device without Init.

@@ -77,8 +77,8 @@ namespace WVMSB
 
                 var dFPS = _capture.GetCaptureProperty(CapProp.Fps);
                 // Frame time in milliseconds, e.g. 25 FPS gives 40 ms; used to pace file playback
-                // in ProcessFrame.
-                _frameTime = 1000 / dFPS;
+                // in ProcessFrame. A file that reports no rate is not paced.
+                _frameTime = dFPS > 0 ? 1000 / dFPS : 0;
                 _nextFrameTime = DateTime.Now;
 
                 _totalFrames = (int)_capture.GetCaptureProperty(CapProp.FrameCount);

@@ -52,9 +52,10 @@ namespace WVMSB
 
             FireReceivedImage(blank.Mat);
 
-            // The Mat is disposed right after raising the event, so listeners must copy it if they
-            // keep it beyond the handler.
+            // The Mat and the image are disposed right after raising the event, so listeners must
+            // copy it if they keep it beyond the handler.
             m.Dispose();
+            blank.Dispose();
         }
 
         #endregion

@@ -59,6 +59,7 @@ namespace WVMSB
                 simpleButton_Left.Enabled = false;
                 simpleButton_Right.Enabled = false;
                 simpleButton_Enter.Enabled = false;
+                simpleButton_Exit.Enabled = false;
             }
         }
 
@@ -103,6 +104,9 @@ namespace WVMSB
             {
                 simpleButton_Enter_Click(this, new EventArgs());
             }
+            else return;
+            // Handled, so the focused button or combo box does not act on the key as well.
+            e.Handled = true;
         }
 
         private void simpleButton_Connect_Click(object sender, EventArgs e)

@@ -143,7 +143,7 @@ namespace WVMSB
         private void Task_USBCAM_Update()
         {
             // Device enumeration and camera opening run off the UI thread so the form stays
-            // responsive; every control access inside goes through BeginInvoke.
+            // responsive; every control access inside goes through BeginInvoke or Invoke.
             Task.Run(() =>
             {
                 MainInstance.I.USBCAM_GetDevices();
@@ -391,17 +391,14 @@ namespace WVMSB
             if (videoIndex < 0) videoIndex = 0;
             if (videoIndex >= MainInstance.VIDEO_COUNT) videoIndex = MainInstance.VIDEO_COUNT - 1;
 
-            // Single view collapses every other column to 0 percent but leaves the chosen column's
-            // width unchanged, so it takes all remaining space.
+            // Single view collapses every other column to 0 percent and gives the chosen column
+            // 100 percent, so it takes all the space.
             if (videoCount == 1)
             {
                 for (int i = 0; i < MainInstance.VIDEO_COUNT; i++)
                 {
-                    if (i != videoIndex)
-                    {
-                        tableLayoutPanel_Video.ColumnStyles[i].SizeType = SizeType.Percent;
-                        tableLayoutPanel_Video.ColumnStyles[i].Width = 0;
-                    }
+                    tableLayoutPanel_Video.ColumnStyles[i].SizeType = SizeType.Percent;
+                    tableLayoutPanel_Video.ColumnStyles[i].Width = (i == videoIndex) ? 100 : 0;
                 }
             }
             else if (videoCount >= 2)
@@ -500,10 +497,14 @@ namespace WVMSB
             if (result >= 0)
             {
                 SetVideoBoxDisplayHandler(videoIndex, true);
-                SetVideoBoxImage(videoIndex, false);
-                // Live camera input has no seek position, so the play controller is detached;
-                // files attach it in OpenFile.
-                SetVideoBoxPlayController(videoIndex, false);
+                // The start reopens cameras off the UI thread, so the pane is changed on it.
+                Invoke((Action)delegate
+                {
+                    SetVideoBoxImage(videoIndex, false);
+                    // Live camera input has no seek position, so the play controller is detached;
+                    // files attach it in OpenFile.
+                    SetVideoBoxPlayController(videoIndex, false);
+                });
             }
             return result;
         }
@@ -837,7 +838,8 @@ namespace WVMSB
 
         /// <summary>
         /// Toggles recording: when no file path is set it starts on an open camera, otherwise it
-        /// stops. It returns false only when a start is asked for on a pane with no open camera.
+        /// stops. It returns false only when a start is asked for on a pane with no open camera, or
+        /// when no writer can be made.
         /// </summary>
         bool VideoRecord(Video video, WPFImagePanel imageBox, string filePrefix, DateTime dtNow)
         {
@@ -875,13 +877,21 @@ namespace WVMSB
                             DevExpress.XtraEditors.XtraMessageBox.Show("Since the H.264 codec cannot be used for video recording, the camera footage is recorded using the MPEG-4 codec.");
                             Console.WriteLine("H.264 Failed: " + e.Message);
                             Console.WriteLine("Trying MP4V instead...");
-                            video.Writer = new VideoWriterUtil(video.Writer_FilePath,
-                                Emgu.CV.VideoWriter.Fourcc('M', 'P', '4', 'V'),
-                                MainInstance.I.Set.FPS, new Size(MainInstance.I.Set.CameraWidth, MainInstance.I.Set.CameraHeight),
-                                true);
+                            try
+                            {
+                                video.Writer = new VideoWriterUtil(video.Writer_FilePath,
+                                    Emgu.CV.VideoWriter.Fourcc('M', 'P', '4', 'V'),
+                                    MainInstance.I.Set.FPS, new Size(MainInstance.I.Set.CameraWidth, MainInstance.I.Set.CameraHeight),
+                                    true);
+                            }
+                            catch (Exception)
+                            {
+                                // Neither codec can be used, so recording does not start.
+                                VideoRecordStop(video, imageBox);
+                            }
                         }
                     }
-                    result = true;
+                    result = !string.IsNullOrEmpty(video.Writer_FilePath);
                 }
             }
             //Recording stopped

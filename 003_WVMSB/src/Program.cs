@@ -55,6 +55,7 @@ namespace WVMSB
             {
                 MainSplashForm splashForm = new MainSplashForm();
                 splashForm.ShowDialog();
+                splashForm.Dispose();
             }
             #endregion
 

@@ -22,7 +22,8 @@ namespace WVMSB
 
         /// <summary>
         /// Does nothing while a window already exists, so repeated calls never stack windows;
-        /// creation is posted to the parent's thread when called from elsewhere.
+        /// when called from elsewhere, creation runs on the parent's thread and is waited for, so
+        /// a hide that follows finds the window.
         /// </summary>
         public static void ShowProgress(Form parent)
         {
@@ -30,6 +31,7 @@ namespace WVMSB
             {
                 Action action = () =>
                 {
+                    if (_form != null) return;
                     _form = new WebProgressForm();
 
                     if (parent != null)
@@ -48,7 +50,7 @@ namespace WVMSB
                 // run a message loop.
                 if (parent != null && parent.InvokeRequired)
                 {
-                    parent.BeginInvoke(action);
+                    parent.Invoke(action);
                 }
                 else
                 {

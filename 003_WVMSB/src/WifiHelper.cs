@@ -31,6 +31,9 @@ namespace WVMSB
             out IntPtr ppData,
             out int pWlanOpcodeValueType);
 
+        [DllImport("wlanapi.dll")]
+        private static extern void WlanFreeMemory(IntPtr pMemory);
+
         [StructLayout(LayoutKind.Sequential)]
         private struct WLAN_INTERFACE_INFO_LIST
         {
@@ -204,6 +207,7 @@ namespace WVMSB
                     return string.Empty;
 
                 var interfaceList = new WLAN_INTERFACE_INFO_LIST(interfaceListPtr);
+                WlanFreeMemory(interfaceListPtr);
 
                 // Checks interfaces in native order and returns the first connected one that
                 // reports a non-empty SSID.
@@ -231,6 +235,7 @@ namespace WVMSB
                         continue;
 
                     var connAttr = Marshal.PtrToStructure<WLAN_CONNECTION_ATTRIBUTES>(dataPtr);
+                    WlanFreeMemory(dataPtr);
 
                     // A zero-length SSID is skipped, and the loop moves on to the next interface.
                     if (connAttr.wlanAssociationAttributes.dot11Ssid.uSSIDLength > 0)

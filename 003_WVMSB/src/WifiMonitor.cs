@@ -113,7 +113,7 @@ namespace WVMSB
 
                 // The process is started without waiting, so the outcome of the reconnect is not
                 // observed.
-                Process.Start(psi);
+                Process.Start(psi)?.Dispose();
             }
             catch
             {

@@ -162,6 +162,27 @@ namespace WVMSB.Tests
         #endregion
 
         [Fact]
+        public void Refresh_ReopensTheCameraOpenAtTheLastExit()
+        {
+            var table = _app.Field<TableLayoutPanel>("tableLayoutPanel_Video");
+            I.Set.Videos[0].IsCameraOpen = true;
+            I.Set.Videos[0].CameraIndex = 0;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                _app.Call("barButtonItem_Main_Refresh_ItemClick", null, null);
+                Assert.True(AppFixture.WaitFor(() => I.Videos[0].IsCameraOpen));
+                // The video area is enabled again once the reopen is done.
+                Assert.True(AppFixture.WaitFor(() => _app.Ui(() => table.Enabled)));
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                _app.Call("CloseVideo", 0);
+            }
+        }
+
+        [Fact]
         public void Camera_OpenShowsLiveFrames_OtherPaneRefused_Close()
         {
             var box = _app.Field<WPFImagePanel>("VideoImageBox_Video1");
@@ -240,11 +261,17 @@ namespace WVMSB.Tests
                 Assert.Equal("h264", Probe(file, "stream=codec_name"));
                 Assert.Equal("640\n480", Probe(file, "stream=width,height").Replace("\r", ""));
                 Assert.True(int.Parse(Probe(file, "stream=nb_read_frames")) >= 10);
+
+                // No writer can be made at a rate of 0: recording does not start.
+                I.Set.FPS = 0;
+                Assert.False((bool)_app.Call("VideoRecord", video, box, "1_", start));
+                Assert.Null(video.Writer_FilePath);
             }
             finally
             {
                 _app.Call("CloseVideo", 0);
                 I.Set.VideoDirectory = savedDir;
+                I.Set.FPS = 30;
             }
         }
 
@@ -263,6 +290,11 @@ namespace WVMSB.Tests
                 Assert.Equal(1, I.Set.VideoCount);
                 Assert.Equal(1, I.Set.VideoIndex);
                 Assert.Equal(0f, table.ColumnStyles[0].Width);
+
+                // From pane 2 alone, the main Single button shows pane 1.
+                _app.Call("barButtonItem_Main_Single_ItemClick", null, null);
+                Assert.Equal(100f, table.ColumnStyles[0].Width);
+                Assert.Equal(0f, table.ColumnStyles[1].Width);
 
                 _app.Call("SetVideoLayout", 1, 9);
                 Assert.Equal(1, I.Set.VideoIndex);

@@ -80,15 +80,19 @@ namespace WVMSB.Tests
                 EVRETIA200SettingForm form = _app.Form.settingForm_200;
                 try
                 {
+                    var up = new KeyEventArgs(Keys.Up);
+                    var space = new KeyEventArgs(Keys.Space);
                     _app.Ui(() =>
                     {
                         Assert.Equal(pair.PortName, AppFixture.Field<ComboBoxEdit>(form, "comboBoxEdit_COM_Port").SelectedItem.ToString());
                         AppFixture.Invoke(form, "simpleButton_Connect_Click", null, EventArgs.Empty);
                         Assert.True(form.SerialPortManager.IsOpen());
-                        AppFixture.Invoke(form, "EVRETIA200SettingForm_KeyDown", null, new KeyEventArgs(Keys.Up));
-                        AppFixture.Invoke(form, "EVRETIA200SettingForm_KeyDown", null, new KeyEventArgs(Keys.Space));
+                        AppFixture.Invoke(form, "EVRETIA200SettingForm_KeyDown", null, up);
+                        AppFixture.Invoke(form, "EVRETIA200SettingForm_KeyDown", null, space);
                         AppFixture.Invoke(form, "simpleButton_Exit_Click", null, EventArgs.Empty);
                     });
+                    // The focused button or port list does not act on the key as well.
+                    Assert.True(up.Handled && space.Handled);
                     Assert.Equal(new byte[] { 2, 0x30, 1, 3, 2, 0x30, 0x10, 3, 2, 0x30, 0x20, 3 }, pair.Read(12));
                 }
                 finally { _app.Ui(() => form.Close()); }
@@ -115,6 +119,12 @@ namespace WVMSB.Tests
                     AppFixture.Invoke(form, "simpleButton_Connect_Click", null, EventArgs.Empty);
                 });
                 Assert.Equal("EVRETIA400_CAM", NativeWifi.EnumerateConnectedNetworkSsids().Single().ToString());
+
+                // A waiting window shown and hidden from another thread does not stay open.
+                WebProgressForm.ShowProgress(form);
+                WebProgressForm.HideProgress();
+                System.Threading.Thread.Sleep(500);
+                Assert.DoesNotContain(_app.Ui(() => Application.OpenForms.Cast<Form>().ToList()), f => f is WebProgressForm);
                 // The ping answered, so the page was asked for (Mono's browser loads no page and
                 // raises no navigation events).
                 Assert.True(AppFixture.WaitFor(() => form.CameraWebManager.WebBrowserUtil.IsTryConnect(), 5000));
