@@ -497,7 +497,8 @@ namespace WVMSB
             if (result >= 0)
             {
                 SetVideoBoxDisplayHandler(videoIndex, true);
-                // The start reopens cameras off the UI thread, so the pane is changed on it.
+                // The start reopens cameras off the UI thread, so the pane is changed on the UI
+                // thread.
                 Invoke((Action)delegate
                 {
                     SetVideoBoxImage(videoIndex, false);
