@@ -725,7 +725,7 @@ namespace WVMSB
 
             // A negative index means no camera is open on this pane, so the button opens the
             // selected camera; otherwise it closes the pane.
-            if (MainInstance.I.GetCemeraIndex(0) < 0)
+            if (MainInstance.I.GetCameraIndex(0) < 0)
             {
                 USBCamera camera = barEditItem_Video1_Camera.EditValue as USBCamera;
                 if (camera != null)
@@ -749,7 +749,7 @@ namespace WVMSB
         {
             VideoRecordStop(MainInstance.I.Videos[1], VideoImageBox_Video2);
 
-            if(MainInstance.I.GetCemeraIndex(1) < 0)
+            if(MainInstance.I.GetCameraIndex(1) < 0)
             {
                 USBCamera camera = barEditItem_Video2_Camera.EditValue as USBCamera;
                 if (camera != null)

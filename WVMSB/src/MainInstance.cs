@@ -385,7 +385,7 @@ namespace WVMSB
             Set.Videos[videoIndex].IsCameraOpen = false;
 
         }
-        public int GetCemeraIndex(int videoIndex)
+        public int GetCameraIndex(int videoIndex)
         {
             return Videos[videoIndex].CameraIndex;
         }

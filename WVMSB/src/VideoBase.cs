@@ -11,7 +11,7 @@ namespace WVMSB
     /// </summary>
     public abstract class VideoBase
     {
-        private ICameraUtil _cvCameraUtil = null;
+        private ICameraUtil _cameraUtil = null;
 
         public event EventHandler<EventArgs_Display> e_DisplayImage = null;
         public event EventHandler PlayingStateChanged = null;
@@ -69,16 +69,16 @@ namespace WVMSB
         {
             _CloseCamera();
 
-            if (_cvCameraUtil == null)
+            if (_cameraUtil == null)
             {
                 Restart();
                 CameraIndex = index;
-                _cvCameraUtil = new AForgeCameraUtil();
-                _cvCameraUtil.Init(index);
-                _cvCameraUtil.Start();
+                _cameraUtil = new AForgeCameraUtil();
+                _cameraUtil.Init(index);
+                _cameraUtil.Start();
 
-                _cvCameraUtil.ReceivedImage += _cameraUtil_ReceivedImage;
-                _cvCameraUtil.ClosedImage += CvCameraUtil_ClosedImage;
+                _cameraUtil.ReceivedImage += _cameraUtil_ReceivedImage;
+                _cameraUtil.ClosedImage += _cameraUtil_ClosedImage;
 
                 OnOpenCamera(index);
             }
@@ -94,21 +94,21 @@ namespace WVMSB
             {
                 _CloseCamera();
 
-                if (_cvCameraUtil == null)
+                if (_cameraUtil == null)
                 {
                     Restart();
                     CameraIndex = -1;
-                    _cvCameraUtil = new CvCameraUtil();
-                    _cvCameraUtil.Init(filepath, dTime);
-                    _cvCameraUtil.Start();
+                    _cameraUtil = new CvCameraUtil();
+                    _cameraUtil.Init(filepath, dTime);
+                    _cameraUtil.Start();
 
                     // Frame count and fps are only filled for files; opening a camera leaves the
                     // previous values.
-                    frameCount = _cvCameraUtil.GetFrameCount();
-                    fps = _cvCameraUtil.GetVideoFPS();
+                    frameCount = _cameraUtil.GetFrameCount();
+                    fps = _cameraUtil.GetVideoFPS();
 
-                    _cvCameraUtil.ReceivedImage += _cameraUtil_ReceivedImage;
-                    _cvCameraUtil.ClosedImage += CvCameraUtil_ClosedImage;
+                    _cameraUtil.ReceivedImage += _cameraUtil_ReceivedImage;
+                    _cameraUtil.ClosedImage += _cameraUtil_ClosedImage;
 
                     OnOpenFile(filepath);
                     SetPlaying(true);
@@ -123,25 +123,25 @@ namespace WVMSB
         /// </summary>
         public void PauseCamera()
         {
-            _cvCameraUtil.Pause();
+            _cameraUtil.Pause();
             SetPlaying(false);
         }
 
         public void ResumeCamera()
         {
-            _cvCameraUtil.Resume();
+            _cameraUtil.Resume();
             SetPlaying(true);
         }
 
         private void _CloseCamera()
         {
-            if (_cvCameraUtil != null)
+            if (_cameraUtil != null)
             {
                 CameraIndex = -1;
                 // Pausing before closing stops frame delivery before the source is torn down.
-                _cvCameraUtil.Pause();
-                _cvCameraUtil.Close();
-                _cvCameraUtil = null;
+                _cameraUtil.Pause();
+                _cameraUtil.Close();
+                _cameraUtil = null;
             }
         }
 
@@ -202,7 +202,7 @@ namespace WVMSB
                 PauseCamera();
             }
 
-            _cvCameraUtil.SeekVideo(time.TotalMilliseconds);
+            _cameraUtil.SeekVideo(time.TotalMilliseconds);
 
             if (isPlaying)
             {
@@ -210,16 +210,16 @@ namespace WVMSB
             }
             else
             {
-                _cvCameraUtil.SetMovePlay(true);
+                _cameraUtil.SetMovePlay(true);
             }
         }
 
         public TimeSpan GetPlayTime()
         {
-            if (_cvCameraUtil != null)
+            if (_cameraUtil != null)
             {
                 // Truncated to whole seconds, for example 12.9 s shows as 00:00:12.
-                var time = TimeSpan.FromSeconds((int)_cvCameraUtil.GetPlayTimeSec());
+                var time = TimeSpan.FromSeconds((int)_cameraUtil.GetPlayTimeSec());
                 return time;
             }
             return TimeSpan.Zero;
@@ -227,9 +227,9 @@ namespace WVMSB
 
         public TimeSpan GetTotalTime()
         {
-            if (_cvCameraUtil != null)
+            if (_cameraUtil != null)
             {
-                var time = TimeSpan.FromSeconds((int)_cvCameraUtil.GetTotalTimeSec());
+                var time = TimeSpan.FromSeconds((int)_cameraUtil.GetTotalTimeSec());
                 return time;
             }
             return TimeSpan.Zero;
@@ -250,7 +250,7 @@ namespace WVMSB
             return _isPlaying;
         }
 
-        private void CvCameraUtil_ClosedImage(object sender, EventArgs e)
+        private void _cameraUtil_ClosedImage(object sender, EventArgs e)
         {
             SetPlaying(false);
         }

@@ -45,9 +45,9 @@ namespace WVMSResourceCommon
                 plugindlls = Directory.GetFiles(strFolderpath, strPluginDll);
                 foreach (string dll in plugindlls)
                 {
-                    var dllPath = LoadWVMSResProvider(dll);
-                    if (dllPath != null)
-                        return dllPath;
+                    var provider = LoadWVMSResProvider(dll);
+                    if (provider != null)
+                        return provider;
                 }
             }
             catch (Exception ex)

@@ -95,12 +95,12 @@ namespace WebControlLib
             System.Net.NetworkInformation.Ping       ping  = new System.Net.NetworkInformation.Ping();
             System.Net.NetworkInformation.PingOptions pingOptions  = new System.Net.NetworkInformation.PingOptions();
             pingOptions.DontFragment = true;
-            byte[] bufferDate   = Encoding.ASCII.GetBytes(data);
+            byte[] bufferData   = Encoding.ASCII.GetBytes(data);
             int    pingTimeOut = 120;
 
             try
             {
-                PingReply reply = ping.Send(System.Net.IPAddress.Parse(address), pingTimeOut, bufferDate, pingOptions);
+                PingReply reply = ping.Send(System.Net.IPAddress.Parse(address), pingTimeOut, bufferData, pingOptions);
                 if(reply.Status== IPStatus.Success)
                 {
                     time = reply.RoundtripTime;

@@ -11,7 +11,7 @@ namespace WVMSB
     /// Test camera that produces blank frames of the configured size from a Windows Forms timer
     /// instead of a device.
     /// </summary>
-    public class CvDumyCamera : CvCameraUtil
+    public class CvDummyCamera : CvCameraUtil
     {
         #region 1. Imports
 
