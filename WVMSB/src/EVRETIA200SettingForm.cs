@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WVMSCommon;
+using WVMSResourceCommon;
 
 namespace WVMSB
 {
@@ -20,7 +21,7 @@ namespace WVMSB
             // KeyPreview lets the form's KeyDown see arrow, Enter and Space keys before the
             // focused button or combo box handles them.
             this.KeyPreview = true;
-            this.Text = BaseSingleton<MainInstance>.I.Res.GetText("TEXT_EVRETIA200") + " Setting";
+            this.Text = BaseSingleton<MainInstance>.I.Res.GetText(WVMSResProviderBase.TEXT_EVRETIA200) + " Setting";
         }
 
         private void EVRETIA200SettingForm_Load(object sender, EventArgs e)

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using WebControlLib;
 using WVMSCommon;
+using WVMSResourceCommon;
 
 namespace WVMSB
 {
@@ -18,7 +19,7 @@ namespace WVMSB
         public EVRETIA400SettingForm()
         {
             InitializeComponent();
-            this.Text = BaseSingleton<MainInstance>.I.Res.GetText("TEXT_EVRETIA400") + " Setting";
+            this.Text = BaseSingleton<MainInstance>.I.Res.GetText(WVMSResProviderBase.TEXT_EVRETIA400) + " Setting";
 
             // One combo per select of the camera page, by its element id.
             _selectCombos = new Dictionary<string, ComboBoxEdit>

@@ -950,13 +950,13 @@ namespace WVMSB
         /// </summary>
         private void ShowSettingForm(string cameraModel, WVMSBSetting_Video video)
         {
-            if (cameraModel.CompareTo("EVRETIA400") == 0)
+            if (cameraModel.CompareTo(EVRETIASelectForm.MODEL_EVRETIA400) == 0)
             {
                 if (settingForm_400 != null) settingForm_400.Close();
                 settingForm_400 = new EVRETIA400SettingForm();
                 settingForm_400.Show();
             }
-            else if (cameraModel.CompareTo("EVRETIA200") == 0)
+            else if (cameraModel.CompareTo(EVRETIASelectForm.MODEL_EVRETIA200) == 0)
             {
                 if (settingForm_200 != null) settingForm_200.Close();
                 settingForm_200 = new EVRETIA200SettingForm();

@@ -292,7 +292,7 @@ namespace WVMSB
             string strResult = "";
             // System path 생성 확인
             strResult = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            strResult += @"\" + MainInstance.I.Res.GetText("TEXT_MANUFACTURER");
+            strResult += @"\" + MainInstance.I.Res.GetText(WVMSResProviderBase.TEXT_MANUFACTURER);
             if (!Directory.Exists(strResult))
                 Directory.CreateDirectory(strResult);
 
@@ -316,7 +316,7 @@ namespace WVMSB
             string strResult = "";
             // System path 생성 확인
             strResult = Environment.GetFolderPath(Environment.SpecialFolder.MyVideos);
-            strResult += @"\" + MainInstance.I.Res.GetText("TEXT_MANUFACTURER");
+            strResult += @"\" + MainInstance.I.Res.GetText(WVMSResProviderBase.TEXT_MANUFACTURER);
             if (!Directory.Exists(strResult))
                 Directory.CreateDirectory(strResult);
 

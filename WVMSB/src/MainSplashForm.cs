@@ -3,6 +3,7 @@ using DevExpress.XtraSplashScreen;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using WVMSResourceCommon;
 
 namespace WVMSB
 {
@@ -19,7 +20,7 @@ namespace WVMSB
         public MainSplashForm()
         {
             this.InitializeComponent();
-            this.peLogo.EditValue = MainInstance.I.Res.GetImage("IMAGE_LOGO");
+            this.peLogo.EditValue = MainInstance.I.Res.GetImage(WVMSResProviderBase.IMAGE_LOGO);
 
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Tick += new EventHandler(Timer_Tick);

@@ -1,4 +1,5 @@
 using WVMSCommon;
+using WVMSResourceCommon;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
@@ -14,7 +15,7 @@ namespace WVMSB
 
             this.FunctionalMode = FunctionalModeOption.Minimum;
 
-            this.BackgroundImage = MainInstance.I.Res.GetImage("IMAGE_LOGO");
+            this.BackgroundImage = MainInstance.I.Res.GetImage(WVMSResProviderBase.IMAGE_LOGO);
             this.BackgroundImageLayout = ImageLayout.Zoom;
             this.BackColor = Color.Black;
         }
@@ -41,7 +42,7 @@ namespace WVMSB
         {
             if (logo == true)
             {
-                this.BackgroundImage = MainInstance.I.Res.GetImage("IMAGE_LOGO");
+                this.BackgroundImage = MainInstance.I.Res.GetImage(WVMSResProviderBase.IMAGE_LOGO);
                 this.BackgroundImageLayout = ImageLayout.Zoom;
             }
             else
