@@ -286,9 +286,7 @@ namespace WVMSB
         {
             if (_capture != null)
             {
-                var frames = (int)_capture.GetCaptureProperty(CapProp.FrameCount);
-
-                return frames;
+                return (int)_capture.GetCaptureProperty(CapProp.FrameCount);
             }
             else return 0;
         }
@@ -297,9 +295,7 @@ namespace WVMSB
         {
             if (_capture != null)
             {
-                var frames = (int)_capture.GetCaptureProperty(CapProp.FrameWidth);
-
-                return frames;
+                return (int)_capture.GetCaptureProperty(CapProp.FrameWidth);
             }
             else return 0;
         }
@@ -308,9 +304,7 @@ namespace WVMSB
         {
             if (_capture != null)
             {
-                var frames = (int)_capture.GetCaptureProperty(CapProp.FrameHeight);
-
-                return frames;
+                return (int)_capture.GetCaptureProperty(CapProp.FrameHeight);
             }
             else return 0;
         }
@@ -319,9 +313,7 @@ namespace WVMSB
         {
             if (_capture != null)
             {
-                var frames = (int)_capture.GetCaptureProperty(CapProp.Fps);
-
-                return frames;
+                return (int)_capture.GetCaptureProperty(CapProp.Fps);
             }
             else return 0;
         }
@@ -338,9 +330,7 @@ namespace WVMSB
         {
             if (_capture != null)
             {
-                var temp = _capture.GetCaptureProperty(CapProp.PosMsec) / 1000;
-
-                return temp;
+                return _capture.GetCaptureProperty(CapProp.PosMsec) / 1000;
             }
             else return 0;
         }
@@ -351,9 +341,7 @@ namespace WVMSB
             {
                 // Total seconds equals frame count divided by FPS, e.g. 3000 frames at 30 FPS
                 // gives 100 s; FPS of 0 yields infinity or NaN.
-                var temp = _capture.GetCaptureProperty(CapProp.FrameCount) / _capture.GetCaptureProperty(CapProp.Fps);
-
-                return temp;
+                return _capture.GetCaptureProperty(CapProp.FrameCount) / _capture.GetCaptureProperty(CapProp.Fps);
             }
             else return 0;
         }

@@ -404,7 +404,7 @@ namespace WVMSB
             else if (videoCount >= 2)
             {
                 // Columns share the width evenly; with two videos each gets 50 percent.
-                float fV = (float)(100.0 / (float)videoCount);
+                float fV = (float)(100.0 / videoCount);
                 for (int i = 0; i < MainInstance.VIDEO_COUNT; i++)
                 {
                     tableLayoutPanel_Video.ColumnStyles[i].SizeType = SizeType.Percent;

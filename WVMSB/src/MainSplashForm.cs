@@ -22,11 +22,10 @@ namespace WVMSB
             this.InitializeComponent();
             this.peLogo.EditValue = MainInstance.I.Res.GetImage(WVMSResProviderBase.IMAGE_LOGO);
 
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Tick += new EventHandler(Timer_Tick);
-            timer.Interval = 4000; // 4초
-            timer.Start();
-            _timer = timer;
+            _timer = new System.Windows.Forms.Timer();
+            _timer.Tick += new EventHandler(Timer_Tick);
+            _timer.Interval = 4000; // 4초
+            _timer.Start();
         }
 
         /// <summary>

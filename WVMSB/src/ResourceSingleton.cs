@@ -16,9 +16,9 @@ namespace WVMSB
             get
             {
                 // Created on first read with no lock. T needs a public parameterless constructor.
-                if ((object)ResourceSingleton<T>.instance == null)
-                    ResourceSingleton<T>.instance = System.Activator.CreateInstance<T>();
-                return ResourceSingleton<T>.instance;
+                if (instance == null)
+                    instance = System.Activator.CreateInstance<T>();
+                return instance;
             }
         }
 

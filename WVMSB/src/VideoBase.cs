@@ -219,8 +219,7 @@ namespace WVMSB
             if (_cameraUtil != null)
             {
                 // Truncated to whole seconds, for example 12.9 s shows as 00:00:12.
-                var time = TimeSpan.FromSeconds((int)_cameraUtil.GetPlayTimeSec());
-                return time;
+                return TimeSpan.FromSeconds((int)_cameraUtil.GetPlayTimeSec());
             }
             return TimeSpan.Zero;
         }
@@ -229,8 +228,7 @@ namespace WVMSB
         {
             if (_cameraUtil != null)
             {
-                var time = TimeSpan.FromSeconds((int)_cameraUtil.GetTotalTimeSec());
-                return time;
+                return TimeSpan.FromSeconds((int)_cameraUtil.GetTotalTimeSec());
             }
             return TimeSpan.Zero;
         }

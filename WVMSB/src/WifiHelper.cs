@@ -243,8 +243,7 @@ namespace WVMSB
                         var ssidArray = connAttr.wlanAssociationAttributes.dot11Ssid.ucSSID;
                         // The SSID is raw bytes. It is decoded as UTF-8 and limited to the
                         // reported length, so padding bytes are excluded.
-                        var ssid = Encoding.UTF8.GetString(ssidArray, 0, (int)connAttr.wlanAssociationAttributes.dot11Ssid.uSSIDLength);
-                        return ssid;
+                        return Encoding.UTF8.GetString(ssidArray, 0, (int)connAttr.wlanAssociationAttributes.dot11Ssid.uSSIDLength);
                     }
                 }
             }

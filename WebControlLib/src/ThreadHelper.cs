@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Reflection;
 using System.Threading;
 using static WebControlLib.PingUtil;
 
@@ -92,7 +91,7 @@ namespace WebControlLib
 
             foreach (StackFrame frame in trace.GetFrames())
             {
-                if (frame.GetMethod() != (MethodBase)null)
+                if (frame.GetMethod() != null)
                 {
                     var msg = "[ThreadHelper] ";
                     msg += frame.GetMethod().ReflectedType.Name;

@@ -216,8 +216,7 @@ namespace WebControlLib
                 EdgeDriverService driverService = EdgeDriverService.CreateDefaultService();
                 EdgeOptions       options       = new EdgeOptions();
 
-                EdgeDriver driver = new EdgeDriver(driverService, options);
-                _driver = driver;
+                _driver = new EdgeDriver(driverService, options);
             }
 
 
