@@ -16,7 +16,6 @@ using WVMSCommon;
 using WVMSResourceCommon;
 using WVMSB.Properties;
 using Emgu.CV;
-using System.Windows.Documents;
 using AForge.Video.DirectShow;
 using System.Drawing.Imaging;
 
