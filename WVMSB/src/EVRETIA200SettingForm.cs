@@ -21,7 +21,7 @@ namespace WVMSB
             // KeyPreview lets the form's KeyDown see arrow, Enter and Space keys before the
             // focused button or combo box handles them.
             this.KeyPreview = true;
-            this.Text = BaseSingleton<MainInstance>.I.Res.GetText(WVMSResProviderBase.TEXT_EVRETIA200) + " Setting";
+            this.Text = MainInstance.I.Res.GetText(WVMSResProviderBase.TEXT_EVRETIA200) + " Setting";
         }
 
         private void EVRETIA200SettingForm_Load(object sender, EventArgs e)
@@ -72,7 +72,7 @@ namespace WVMSB
 
             // Clearing the main form's reference lets it open a fresh settings window next time
             // instead of reusing this closed one.
-            BaseSingleton<MainInstance>.I.MainForm.settingForm_200 = null;
+            MainInstance.I.MainForm.settingForm_200 = null;
         }
 
         private void EVRETIA200SettingForm_FormClosed(object sender, FormClosedEventArgs e)

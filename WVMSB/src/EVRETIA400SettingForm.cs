@@ -19,7 +19,7 @@ namespace WVMSB
         public EVRETIA400SettingForm()
         {
             InitializeComponent();
-            this.Text = BaseSingleton<MainInstance>.I.Res.GetText(WVMSResProviderBase.TEXT_EVRETIA400) + " Setting";
+            this.Text = MainInstance.I.Res.GetText(WVMSResProviderBase.TEXT_EVRETIA400) + " Setting";
 
             // One combo per select of the camera page, by its element id.
             _selectCombos = new Dictionary<string, ComboBoxEdit>
@@ -49,7 +49,7 @@ namespace WVMSB
             WebProgressForm.HideProgress();
 
             // Clearing the main form's reference lets it open a fresh settings window next time.
-            BaseSingleton<MainInstance>.I.MainForm.settingForm_400 = null;
+            MainInstance.I.MainForm.settingForm_400 = null;
         }
 
         /// <summary>

@@ -35,10 +35,10 @@ namespace WVMSB
 
             // Images and texts come from the shared resource provider and replace the designer
             // defaults set in InitializeComponent.
-            simpleButton_EVRETIA200.ImageOptions.Image = BaseSingleton<MainInstance>.I.Res.GetImage(nameof(Resources.IMAGE_EVRETIA200));
-            simpleButton_EVRETIA400.ImageOptions.Image = BaseSingleton<MainInstance>.I.Res.GetImage(nameof(Resources.IMAGE_EVRETIA400));  
-            labelControl_EVRETIA200.Text = BaseSingleton<MainInstance>.I.Res.GetText(nameof(Resources.TEXT_EVRETIA200));
-            labelControl_EVRETIA400.Text = BaseSingleton<MainInstance>.I.Res.GetText(nameof(Resources.TEXT_EVRETIA400));
+            simpleButton_EVRETIA200.ImageOptions.Image = MainInstance.I.Res.GetImage(nameof(Resources.IMAGE_EVRETIA200));
+            simpleButton_EVRETIA400.ImageOptions.Image = MainInstance.I.Res.GetImage(nameof(Resources.IMAGE_EVRETIA400));  
+            labelControl_EVRETIA200.Text = MainInstance.I.Res.GetText(nameof(Resources.TEXT_EVRETIA200));
+            labelControl_EVRETIA400.Text = MainInstance.I.Res.GetText(nameof(Resources.TEXT_EVRETIA400));
 
         }
 

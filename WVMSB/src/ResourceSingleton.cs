@@ -17,7 +17,7 @@ namespace WVMSB
             {
                 // Created on first read with no lock. T needs a public parameterless constructor.
                 if (instance == null)
-                    instance = System.Activator.CreateInstance<T>();
+                    instance = new T();
                 return instance;
             }
         }

@@ -79,7 +79,7 @@ namespace WVMSB
         {
             // Reconnects only if the link was up when monitoring began, is now down, and the
             // setting allows it.
-            if (wifiMonitor.wifiConnectedOnStart && !wifiMonitor.IsWifiConnected() && BaseSingleton<MainInstance>.I.Set.AutoReconnectWifi)
+            if (wifiMonitor.wifiConnectedOnStart && !wifiMonitor.IsWifiConnected() && MainInstance.I.Set.AutoReconnectWifi)
             {
                 wifiMonitor.ReconnectWifi();
             }
