@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WebControlLib;
-using WVMSCommon;
 using WVMSResourceCommon;
 
 namespace WVMSB

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using System;
 using System.Text;
 using System.Windows.Forms;
-using WVMSCommon;
 using WrpRtspClient;
 
 namespace WVMSB
